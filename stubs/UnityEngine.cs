@@ -102,12 +102,12 @@ public static class Engine
         Time.deltaTime = deltaTime;
         Objects.ForEach(o => o.components.ForEach(c => Call(c, "Update")));
         Time.time += deltaTime;
-        foreach (var due in Pending.Where(p => p.due <= Time.time).ToList())
+        foreach (var p in Pending.Where(p => p.due <= Time.time).ToList())
         {
-            Pending.Remove(due);
-            if (due.rate > 0)
-                Pending.Add((due.due + due.rate, due.rate, due.act));
-            due.act();
+            Pending.Remove(p);
+            if (p.rate > 0)
+                Pending.Add((p.due + p.rate, p.rate, p.act));
+            p.act();
         }
     }
 
