@@ -34,17 +34,20 @@ public static class Program
         car.AddComponent<OnCollisionCar3D>();
         var score = car.AddComponent<ScoreKeeper>();
         score.scoretext = new Text();
-        new GameObject().AddComponent<SpawnOncomingRoad>().OBJ = Piece("Road", "Untagged");
-        new GameObject().AddComponent<SpawnOncomingCones>().OBJ = Piece("Cones", "Wall");
-        new GameObject().AddComponent<SpawnOncomingBarrier>().OBJ = Piece("Barrier", "Wall");
-        new GameObject().AddComponent<SpawnOncomingFence>().OBJ = Piece("Fence", "Wall");
+        Spawner<SpawnOncomingRoad>("Road", "Untagged");
+        Spawner<SpawnOncomingCones>("Cones", "Wall");
+        Spawner<SpawnOncomingBarrier>("Barrier", "Wall");
+        Spawner<SpawnOncomingFence>("Fence", "Wall");
         return score;
 
-        GameObject Piece(string name, string tag)
+        void Spawner<T>(string name, string tag) where T : MonoBehaviour, new()
         {
+            dynamic spawner = new GameObject().AddComponent<T>();
             var piece = new GameObject { name = name, tag = tag };
             piece.AddComponent<Movement>().Velocity = new Vector3(0, 0, -speed);
-            return piece;
+            Engine.Objects.Remove(piece); // A prefab, out of the level
+            spawner.OBJ = piece;
+            spawner.destructtime = 100 / speed;
         }
     }
 

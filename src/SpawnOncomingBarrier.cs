@@ -10,12 +10,11 @@ public class SpawnOncomingBarrier : MonoBehaviour
     void AddTime ()
     {
         GameObject clone = (GameObject)Instantiate(OBJ, new Vector3(-.67f, .1f, 81), Quaternion.identity);
-
+        Destroy(clone, destructtime);
     }
 
     void Awake()
     {
-        Destroy(OBJ, destructtime);
     }
 
     void Start()

@@ -10,12 +10,11 @@ public class SpawnOncomingRoad : MonoBehaviour
     void AddTime ()
     {
         GameObject clone = (GameObject)Instantiate(OBJ, new Vector3(0.9f, 0, 90.9f), Quaternion.identity);
-
+        Destroy(clone, destructtime);
     }
 
     void Awake()
     {
-        Destroy(OBJ, destructtime);
     }
 
     void Start()

@@ -63,7 +63,6 @@ public class MonoBehaviour
 
 public static class Application
 {
-    // For the host to build.
     public static string loadedLevelName;
 
     public static void LoadLevel(string name)

@@ -20,7 +20,7 @@ public class GameTests
         Run(6);
         var road = Assert.Single(Engine.Objects, o => o.name == "Road(Clone)");
         Assert.Equal(new Vector3(0.9f, 0, 80.9f), road.transform.position);
-        Run(4);
+        Run(10);
         Assert.Equal(2, Engine.Objects.FindAll(o => o.name == "Road(Clone)").Count);
     }
 
