@@ -9,7 +9,7 @@ public class SpawnOncomingBarrier : MonoBehaviour
 
     void AddTime ()
     {
-        GameObject clone = (GameObject)Instantiate(OBJ, new Vector3(-.67f, .1f, 81), Quaternion.identity);
+        GameObject clone = Instantiate(OBJ, new Vector3(-.67f, .1f, 81), Quaternion.identity);
         Destroy(clone, destructtime);
     }
 

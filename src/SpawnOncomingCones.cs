@@ -9,7 +9,7 @@ public class SpawnOncomingCones : MonoBehaviour
 
     void AddTime ()
     {
-        GameObject clone = (GameObject)Instantiate(OBJ, new Vector3(6.9f, 0.02f, 35f), Quaternion.identity);
+        GameObject clone = Instantiate(OBJ, new Vector3(6.9f, 0.02f, 35f), Quaternion.identity);
         Destroy(clone, destructtime);
     }
 

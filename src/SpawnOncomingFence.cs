@@ -9,7 +9,7 @@ public class SpawnOncomingFence : MonoBehaviour
 
     void AddTime ()
     {
-        GameObject clone = (GameObject)Instantiate(OBJ, new Vector3(-7.05f, -0.14f, 16f), Quaternion.identity);
+        GameObject clone = Instantiate(OBJ, new Vector3(-7.05f, -0.14f, 16f), Quaternion.identity);
         Destroy(clone, destructtime);
     }
 

@@ -9,7 +9,7 @@ public class SpawnOncomingRoad : MonoBehaviour
 
     void AddTime ()
     {
-        GameObject clone = (GameObject)Instantiate(OBJ, new Vector3(0.9f, 0, 90.9f), Quaternion.identity);
+        GameObject clone = Instantiate(OBJ, new Vector3(0.9f, 0, 90.9f), Quaternion.identity);
         Destroy(clone, destructtime);
     }
 
